@@ -580,6 +580,7 @@ public class Game : MonoBehaviour {
 		btn_close.GetComponent<Button>().onClick.AddListener(closeSetting);
 		btn_close.transform.SetParent(backScreen.transform, false);
 		btn_close.transform.localPosition = new Vector3(information.GetComponent<RectTransform>().rect.size.x / 2f, information.GetComponent<RectTransform>().rect.size.y / 2f);
+		addSoundButton("soundButton_inner", backScreen, new Vector3(-information.GetComponent<RectTransform>().rect.size.x / 2f, information.GetComponent<RectTransform>().rect.size.y / 2f));
 		
 		#region - achievements
 		GameObject achievementText_top = new GameObject();
@@ -721,6 +722,7 @@ public class Game : MonoBehaviour {
 		btn_info.transform.localPosition = new Vector3(W_WIDTH / 2f - 35f, W_HEIGHT / 2f - 35f, 0f);
 		btn_info.transform.SetParent(background.transform, false);
 		btn_info_button.onClick.AddListener(onSetting);
+		addSoundButton("soundButton", background, new Vector3(-W_WIDTH / 2f + 35f, W_HEIGHT / 2f - 35f, 0f));
 		
 		//initialize reels
 		for(int j = 0; j < MACHINE; j++){
@@ -1444,6 +1446,7 @@ public class Game : MonoBehaviour {
 		playSound(buttonSound);
 		bet = 1 + bet % 3;
 		betNumber.GetComponent<Text>().text = "" + bet;
+		SecurityPlayerPrefs.SetInt("Bet", bet);
 	}
 	
 	private IEnumerator highlightLine(int lines) {
@@ -1838,6 +1841,16 @@ public class Game : MonoBehaviour {
 		Application.OpenURL(REVIEW_URL_ANDROID);
 	}
 
+	private void addSoundButton(string name, GameObject parent, Vector3 position) {
+		GameObject soundButton = new GameObject(name);
+		soundButton.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/Main/bt_sound_" + (isSound ? "on" : "off"));
+		soundButton.GetComponent<Image>().SetNativeSize();
+		soundButton.AddComponent<Button>().image = soundButton.GetComponent<Image>();
+		soundButton.GetComponent<Button>().onClick.AddListener(onChangeSoundSetting);
+		soundButton.transform.SetParent(parent.transform, false);
+		soundButton.transform.localPosition = position;
+	}
+	
 	private void onChangeSoundSetting() {
 		isSound = !isSound;
 		
