@@ -85,7 +85,8 @@ public sealed class Host {
 		foreach (Transform child in children(parent).Where(shown)) {
 			Button button = child.GetComponent<Button>();
 			if (button != null) {
-				lines.Append("  [").Append(key(button)).Append("]");
+				string sprite = button.image.sprite.name;
+				lines.Append("  [").Append(key(button)).Append(sprite == key(button) || sprite == "" ? "" : " " + sprite).Append("]");
 				foreach (string label in labels(button)) {
 					lines.Append(" ").Append(label);
 				}

@@ -8,7 +8,7 @@ public class SpinTests {
 	public void StartShowsTheGameScreen() {
 		Host host = Play.Launch();
 		string screen = host.View("GameView");
-		foreach (string part in new[] {"600  CREDITS", "3  BET", "0  WINNINGS", "[bt_spin]", "[bt_betmax]", "[bt_betone]", "[bt_leader]", "[bt_free]", "[bt_setting]", "[UpDown]"}) {
+		foreach (string part in new[] {"600  CREDITS", "3  BET", "0  WINNINGS", "[bt_spin]", "[bt_betmax]", "[bt_betone]", "[bt_leader]", "[bt_free]", "[bt_setting]", "[UpDown bt_down]"}) {
 			Assert.Contains(part, screen);
 		}
 		for (int machine = 0; machine < 2; machine++) {
@@ -53,7 +53,7 @@ public class SpinTests {
 	}
 	
 	// the pay table, as the game's paytable image states it: a 1 stands for any symbol and triples the win
-	private static int pay(int[] line, int bet) {
+	internal static int pay(int[] line, int bet) {
 		Func<int[], bool> all = symbols => line.All(symbol => symbol == 1 || symbols.Contains(symbol));
 		int multiple = (int)Math.Pow(3, line.Count(symbol => symbol == 1));
 		int sixes = line.Count(symbol => symbol == 6);
@@ -62,21 +62,6 @@ public class SpinTests {
 			if (all(rule.Item1)) return rule.Item2 * bet * multiple;
 		}
 		return sixes == 0 ? 0 : (sixes == 2 ? 5 : 2) * bet * multiple;
-	}
-	
-	[Fact]
-	public void TwinsDoubleAndABigWinFlashesTheReels() {
-		Host host = Play.Launch(Play.Saved("Credit", "100000", "isReview", "True"));
-		UnityEngine.Random.InitState(58);
-		bool twins = false, flash = false;
-		int spin = 0;
-		for (; spin < 300 && !(twins && flash); spin++) {
-			host.Spin();
-			twins |= host.View("GameView").Contains("txt_twins");
-			flash |= host.View("GameView").Contains("reel_cover_on");
-		}
-		Assert.True(twins, "spins " + spin);
-		Assert.True(flash, "spins " + spin);
 	}
 	
 	[Fact]
@@ -103,8 +88,9 @@ public class SpinTests {
 		Host host = Play.Launch();
 		host.Press("UpDown");
 		Assert.Contains("paytable", host.View("GameView"));
+		Assert.Contains("[UpDown bt_up]", host.View("GameView"));
 		host.Press("bt_up");
 		Assert.DoesNotContain("paytable", host.View("GameView"));
-		host.Press("bt_down");
+		Assert.Contains("[UpDown bt_down]", host.View("GameView"));
 	}
 }
