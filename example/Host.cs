@@ -108,7 +108,7 @@ public sealed class Host {
 	private static string picture(Transform leaf) {
 		Text text = leaf.GetComponent<Text>();
 		if (text != null) {
-			return text.enabled && text.color.a > 0.5f && text.text.Length > 0 ? text.text : null;	// dim digits are the display's background
+			return text.enabled && text.color.a > 0.5f && text.text.Length > 0 ? text.text.Replace('\n', ' ') : null;	// dim digits are the display's background
 		}
 		Image image = leaf.GetComponent<Image>();
 		Sprite sprite = image == null || !image.enabled ? null : image.overrideSprite ?? image.sprite;
@@ -120,7 +120,7 @@ public sealed class Host {
 	}
 	
 	private static IEnumerable<string> labels(Button button) {
-		return children(button.transform).Select(child => child.GetComponent<Text>()).Where(text => text != null && text.enabled && text.text.Length > 0).Select(text => text.text);
+		return children(button.transform).Where(child => child.GetComponent<Text>() != null).Select(picture).Where(label => label != null);
 	}
 	
 	private static IEnumerable<Transform> children(Transform parent) {

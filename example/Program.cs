@@ -27,8 +27,9 @@ public static class Program {
 			while (clock.Elapsed.TotalSeconds >= waitUntil && lines.TryTake(out line)) {
 				string[] words = line.Trim().Split(' ');
 				if (words[0] == "quit") return;
-				if (words[0] == "wait") {
-					waitUntil = clock.Elapsed.TotalSeconds + double.Parse(words[1], CultureInfo.InvariantCulture);
+				double seconds;
+				if (words[0] == "wait" && words.Length > 1 && double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+					waitUntil = clock.Elapsed.TotalSeconds + seconds;
 				} else {
 					Console.Write(host.Command(line));
 				}

@@ -58,10 +58,9 @@ namespace UnityEngine {
 	
 	public sealed class Sprite : Object {
 		public Rect rect { get; private set; }
-		public Texture2D texture { get; private set; }
 		
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
-			return new Sprite { texture = texture, rect = rect, name = texture.name };
+			return new Sprite { rect = rect, name = texture.name };
 		}
 	}
 	
