@@ -46,6 +46,30 @@ public class BannerTests {
 		server.Stop();
 	}
 	
+	// the cross server answers, but the banner image can't be had
+	private class ImageUnreachable : IWebProxy {
+		public Uri server;
+		public Uri closed;
+		public ICredentials Credentials { get; set; }
+		public Uri GetProxy(Uri destination) { return destination.AbsolutePath.StartsWith("/cross/") ? server : closed; }
+		public bool IsBypassed(Uri host) { return false; }
+	}
+	
+	[Fact]
+	public void ABannerThatFailsToDownloadIsNeitherShownNorCached() {
+		CrossServer server = new CrossServer(0);
+		CrossServer closed = new CrossServer(0);
+		closed.Stop();
+		HttpClient.DefaultProxy = new ImageUnreachable {server = new Uri("http://127.0.0.1:" + server.Port), closed = new Uri("http://127.0.0.1:" + closed.Port)};
+		string folder = Play.Saved("OpenCount", "1");
+		Play.Output(() => Assert.False(bannerShown(Play.Launch(folder))));
+		
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+		string requests = Play.Output(() => Assert.True(bannerShown(Play.Launch(folder))));
+		Assert.Contains("GET " + CrossServer.IMAGE_URL, requests);
+		server.Stop();
+	}
+	
 	[Fact]
 	public void WithoutTheServerTheGamePlaysWithoutABanner() {
 		CrossServer server = new CrossServer(0);

@@ -21,6 +21,7 @@ public class SoundTests {
 		Assert.Contains("[soundButton_inner bt_sound_off]", host.View("InfoView"));
 		host.Press("soundButton_inner");
 		Assert.Contains("[soundButton_inner bt_sound_on]", host.View("InfoView"));
+		Assert.False(host.Field<AudioSource>("reelSource").isPlaying);
 		Assert.Contains("[soundButton bt_sound_on]", host.View("GameView"));
 	}
 }

@@ -1564,6 +1564,7 @@ public class Game : MonoBehaviour {
 	private IEnumerator wwwBannerImage(string imageUrl){
 		WWW www = new WWW(imageUrl);
 		yield return www;
+		if(www.error != null) yield break;
 		
 		Texture2D texture = www.texture;
 		
@@ -1862,7 +1863,7 @@ public class Game : MonoBehaviour {
 		SecurityPlayerPrefs.SetString("isSound", isSound.ToString());
 		playSound(buttonSound);
 		
-		if(isSound){
+		if(isSound && Mathf.Min(machine_status) > 0){
 			reelSource.Play();
 		}else{
 			reelSource.Stop();
