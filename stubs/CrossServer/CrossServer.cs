@@ -41,8 +41,8 @@ public sealed class CrossServer {
 					answer(client.GetStream());
 				}
 			}
-		} catch (SocketException) {
-			// stopped
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException || e is InvalidOperationException) {
+			// stopped, perhaps before the first accept
 		}
 	}
 	
