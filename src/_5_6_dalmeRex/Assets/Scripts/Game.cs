@@ -664,7 +664,7 @@ public class Game : MonoBehaviour {
 			GameObject star = new GameObject();
 			star.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/star");
 			star.GetComponent<Image>().SetNativeSize();
-			star.transform.localPosition = new Vector3((2 - i) * AD_REWARD, -160f, 0f);
+			star.transform.localPosition = new Vector3((2 - i) * 50, -160f, 0f);
 			star.transform.SetParent(information.transform, false);
 		}		
 		
@@ -1020,7 +1020,7 @@ public class Game : MonoBehaviour {
 		
 		if (lucky_timer <= 0) {
 			//shuffle index
-			if(spin_count == 0 || credit < (bet * 10) || (credit < 1500 && spin_count < AD_REWARD && Random.Range(0, HOURLY_REWARD) < 20) || (credit < 1500 && Random.Range(0, 1000) < 5) || (credit >= 1500 && credit < 7000 && Random.Range(0, 1000) < 4) || (credit >= 7000 && Random.Range(0, 1000) < 3)) {
+			if(spin_count == 0 || credit < (bet * 10) || (credit < 1500 && spin_count < 50 && Random.Range(0, 100) < 20) || (credit < 1500 && Random.Range(0, 1000) < 5) || (credit >= 1500 && credit < 7000 && Random.Range(0, 1000) < 4) || (credit >= 7000 && Random.Range(0, 1000) < 3)) {
 				lucky_timer = Random.Range (7, 12);
 			}
 		}
@@ -1037,19 +1037,19 @@ public class Game : MonoBehaviour {
 			reel_index[j][1] = Random.Range(0, reel[1].Length);
 			reel_index[j][2] = Random.Range(0, reel[2].Length);
 			
-			if (Random.Range(0, HOURLY_REWARD) < lucky_value) {
+			if (Random.Range(0, 100) < lucky_value) {
 				reel_index[j][0] = Random.Range(0, reel[0].Length);
 			} else {
 				reel_index[j][0] = Random.Range(1, reel[0].Length);
 			}
 			
-			if (Random.Range(0, HOURLY_REWARD) < lucky_value) {
+			if (Random.Range(0, 100) < lucky_value) {
 				reel_index[j][1] = Random.Range(0, reel[1].Length);
 			} else {
 				reel_index[j][1] = Random.Range(1, reel[1].Length);
 			}
 			
-			if (Random.Range(0, HOURLY_REWARD) < lucky_value) {
+			if (Random.Range(0, 100) < lucky_value) {
 				reel_index[j][2] = Random.Range(0, reel[2].Length);
 			} else {
 				reel_index[j][2] = Random.Range(1, reel[2].Length);
@@ -1185,7 +1185,7 @@ public class Game : MonoBehaviour {
 				lineWin = (count == 2 ? 5 : 2) * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				win_type[k] = (count == 2 ? 8 : 9);
 			}else{
-				win_type[k] = HOURLY_REWARD;
+				win_type[k] = 100;
 			}
 			
 			result += lineWin;
@@ -1368,7 +1368,7 @@ public class Game : MonoBehaviour {
 			isSpinning = false;
 			isRunLineEffect = false;
 			
-			int random_show = Random.Range(0, HOURLY_REWARD);
+			int random_show = Random.Range(0, 100);
 			
 			if(random_show < 5 || (random_show < 10 && win >= 50)){
 				if(!isReview && spin_count > 30) {
@@ -1683,9 +1683,9 @@ public class Game : MonoBehaviour {
 		isFreeView = false;
 		freeView.transform.localPosition = new Vector3(-W_WIDTH , 0f);
 		
-		int random_show = Random.Range(0, HOURLY_REWARD);
+		int random_show = Random.Range(0, 100);
 		
-		if(random_show < 5 && !isReview && spin_count > AD_REWARD) {
+		if(random_show < 5 && !isReview && spin_count > 50) {
 			Utilities.PopupAlert("Review", "Are your enjoying 'Triple Slots x2'? Please rate and review 'Triple Slots x2'!", "Later", "Review", "Review");
 		}
 	}
@@ -1710,8 +1710,8 @@ public class Game : MonoBehaviour {
 		isInfoView = false;
 		infoView.transform.localPosition = new Vector3(W_WIDTH, 0f);
 		
-		int random_show = Random.Range(0, HOURLY_REWARD);
-		if(random_show < 5 && !isReview && spin_count > AD_REWARD) {
+		int random_show = Random.Range(0, 100);
+		if(random_show < 5 && !isReview && spin_count > 50) {
 			Utilities.PopupAlert("Review", "Are your enjoying 'Triple Slots x2'? Please rate and review 'Triple Slots x2'!", "Later", "Review", "Review");
 		}
 	}
