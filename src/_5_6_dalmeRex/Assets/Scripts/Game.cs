@@ -227,7 +227,7 @@ public class Game : MonoBehaviour {
 		timerEffect = 0f;
 		
 		//initialization of reels
-		reel = new int[3][];
+		reel = new int[REEL_COUNT][];
 		reel[0] = new int[] {1,0,6,0,4,0,5,0,3,0,2,0,5,0,2,0,3,0,4,0,5,0,3,0,2,0,4,0,6,0};
 		reel[1] = new int[] {1,0,5,0,3,0,4,0,2,0,6,0,4,0,5,0,3,0,2,0,4,0,2,0,3,0,6,0,5,0};
 		reel[2] = new int[] {1,0,4,0,2,0,6,0,3,0,5,0,3,0,4,0,2,0,5,0,6,0,3,0,5,0,4,0,2,0};
@@ -1000,7 +1000,7 @@ public class Game : MonoBehaviour {
 		playSound(buttonSound);
 		payTable.GetComponent<Image>().enabled = false;
 		
-		if (credit < (bet * 2) || credit <= 0) {
+		if (credit < (bet * MACHINE) || credit <= 0) {
 			if (!isFreeView) {
 				onFreeCredits();
 			}
@@ -1008,7 +1008,7 @@ public class Game : MonoBehaviour {
 		}
 		
 		isSpinning = true;
-		credit -= bet * 2;
+		credit -= bet * MACHINE;
 		
 		spin_count = SecurityPlayerPrefs.GetInt("SpinCount", 0);
 		
@@ -1121,7 +1121,7 @@ public class Game : MonoBehaviour {
 		win_type = new int[payline];
 		
 		for(int k = 0; k < payline; k++){
-			payline_win[k] = new int[3];
+			payline_win[k] = new int[REEL_COUNT];
 			
 			int lineWin = 0;
 			int[] ref1 = new int[] {reel_item[0][paylines[k][0]], reel_item[1][paylines[k][1]], reel_item[2][paylines[k][2]]};
@@ -1134,42 +1134,42 @@ public class Game : MonoBehaviour {
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 2 || ref1[0] == 1) && (ref1[1] == 2 || ref1[1] == 1) && (ref1[2] == 2 || ref1[2] == 1)){
-				lineWin = 80 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 80 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 2;
 				payline_win[k][0] = 1;
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 3 || ref1[0] == 1) && (ref1[1] == 3 || ref1[1] == 1) && (ref1[2] == 3 || ref1[2] == 1)){
-				lineWin = 40 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 40 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 3;
 				payline_win[k][0] = 1;
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 4 || ref1[0] == 1) && (ref1[1] == 4 || ref1[1] == 1) && (ref1[2] == 4 || ref1[2] == 1)){
-				lineWin = 25 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 25 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 4;
 				payline_win[k][0] = 1;
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 5 || ref1[0] == 1) && (ref1[1] == 5 || ref1[1] == 1) && (ref1[2] == 5 || ref1[2] == 1)){
-				lineWin = 10 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 10 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 5;
 				payline_win[k][0] = 1;
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 5 || ref1[0] == 4 || ref1[0] == 3 || ref1[0] == 1) && (ref1[1] == 5 || ref1[1] == 4 || ref1[1] == 3 || ref1[1] == 1) && (ref1[2] == 5 || ref1[2] == 4 || ref1[2] == 3 || ref1[2] == 1)){
-				lineWin = 5 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 5 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 7;
 				payline_win[k][0] = 1;
 				payline_win[k][1] = 1;
 				payline_win[k][2] = 1;
 			}else if((ref1[0] == 6 || ref1[0] == 1) && (ref1[1] == 6 || ref1[1] == 1) && (ref1[2] == 6 || ref1[2] == 1)){
-				lineWin = 10 * bet * (ref1[0] == 1 ? 3 : 1) * (ref1[1] == 1 ? 3 : 1) * (ref1[2] == 1 ? 3 : 1);
+				lineWin = 10 * bet * (ref1[0] == 1 ? MULTIPLE : 1) * (ref1[1] == 1 ? MULTIPLE : 1) * (ref1[2] == 1 ? MULTIPLE : 1);
 				
 				win_type[k] = 6;
 				payline_win[k][0] = 1;
@@ -1253,7 +1253,7 @@ public class Game : MonoBehaviour {
 	}
 	
 	private IEnumerator adjustReel(int machine, int tag){
-		if(tag < 3){
+		if(tag < REEL_COUNT){
 			if(reel_adjust[machine][tag] < 0){
 				playSound(adjustSound);
 				GameObject.Find("Reel_" + machine + "_" + tag).GetComponent<Reel>().startAdjust(reel_adjust[machine][tag]);
@@ -1296,7 +1296,7 @@ public class Game : MonoBehaviour {
 					StartCoroutine(runLineEffect(i, 0));
 					
 					if(win / bet >= 10){
-						for(int j = 0; j < 3; j++){
+						for(int j = 0; j < REEL_COUNT; j++){
 							GameObject.Find ("ReelCover_" + i + "_" + j).GetComponent<Effect>().runEffect("Images/reel_cover_on");
 						}
 					}
@@ -1435,7 +1435,7 @@ public class Game : MonoBehaviour {
 			return;
 		}
 		
-		bet = Mathf.Min(3, credit);
+		bet = Mathf.Min(MAXBET, credit);
 		betNumber.GetComponent<Text>().text = "" + bet;
 		startSpin();
 	}
@@ -1444,7 +1444,7 @@ public class Game : MonoBehaviour {
 		if(isSpinning) return;
 		
 		playSound(buttonSound);
-		bet = 1 + bet % 3;
+		bet = 1 + bet % MAXBET;
 		betNumber.GetComponent<Text>().text = "" + bet;
 		SecurityPlayerPrefs.SetInt("Bet", bet);
 	}
