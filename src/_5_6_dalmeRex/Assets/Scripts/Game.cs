@@ -288,8 +288,7 @@ public class Game : MonoBehaviour {
 		stats_type = new int[13];
 		
 		//ads
-		string gameId = null;
-        gameId = androidGameId;
+		string gameId = androidGameId;
         if(string.IsNullOrEmpty(gameId)){
         	Debug.LogError("Failed to initialize Unity Ads. Game ID is null or empty.");
         }else if(!Advertisement.isSupported){    // If the current platform is not supported, do nothing.
@@ -1855,10 +1854,10 @@ public class Game : MonoBehaviour {
 	private void onChangeSoundSetting() {
 		isSound = !isSound;
 		
-		GameObject homeBtn = GameObject.Find("soundButton");
-		homeBtn.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/Main/bt_sound_" +	(isSound ? "on" : "off"));
-		homeBtn = GameObject.Find("soundButton_inner");
-		homeBtn.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/Main/bt_sound_" +	(isSound ? "on" : "off"));
+		GameObject soundButton = GameObject.Find("soundButton");
+		soundButton.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/Main/bt_sound_" +	(isSound ? "on" : "off"));
+		soundButton = GameObject.Find("soundButton_inner");
+		soundButton.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/Main/bt_sound_" +	(isSound ? "on" : "off"));
 		
 		SecurityPlayerPrefs.SetString("isSound", isSound.ToString());
 		playSound(buttonSound);
@@ -1964,8 +1963,8 @@ public class Game : MonoBehaviour {
 			Utilities.SendNotification(4, 7 * 24 * 60 * 60, PROJECT_NAME, "You're missing FREE CREDITS and a chance of BIG WIN!");
 			Utilities.SendNotification(5, (long)(15.625 * 24 * 60 * 60), PROJECT_NAME, "Let's enjoy lucky with Triple Slots x2!");
 			Utilities.SendNotification(6, 30 * 24 * 60 * 60, PROJECT_NAME, "Hey! Triple Slots x2 is waiting for your BIG WIN!!");
-			Utilities.SendNotification(7, (long)(2 * 30 * 24 * 60 * 60), PROJECT_NAME, "Just SPIN and get REWARDS on Triple Slots x2!!");
-			Utilities.SendNotification(8, (long)(3 * 30 * 24 * 60 * 60), PROJECT_NAME, "Come & check your LEADERBOARD RANK now! FREE CREDITS are ready!");
+			Utilities.SendNotification(7, 2 * 30 * 24 * 60 * 60, PROJECT_NAME, "Just SPIN and get REWARDS on Triple Slots x2!!");
+			Utilities.SendNotification(8, 3 * 30 * 24 * 60 * 60, PROJECT_NAME, "Come & check your LEADERBOARD RANK now! FREE CREDITS are ready!");
 			
 			ArrayList arrayList = new ArrayList();
 			
@@ -2013,10 +2012,9 @@ public class Game : MonoBehaviour {
 					if(time < System.DateTime.Now) continue; // passed
 				}
 				
-				int timestamp = id;
 				System.TimeSpan time1 = time - System.DateTime.UtcNow;
 				
-				Utilities.SendNotification(timestamp, (long)time1.TotalSeconds, PROJECT_NAME, message);
+				Utilities.SendNotification(id, (long)time1.TotalSeconds, PROJECT_NAME, message);
 			}
 		}
 		else
