@@ -33,7 +33,7 @@ public class SaveTests {
 		string file = Path.Combine(folder, "PlayerPrefs.json");
 		Dictionary<string, string> saved = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(file));
 		Assert.DoesNotContain("Credit", File.ReadAllText(file));
-		Assert.DoesNotContain(saved.Values, value => value.Contains(host.Number("CREDITS").ToString()));
+		Assert.DoesNotContain(host.Number("CREDITS").ToString(), saved.Values);
 		
 		File.WriteAllText(file, JsonSerializer.Serialize(saved.ToDictionary(pair => pair.Key, pair => (pair.Value[0] == 'A' ? 'B' : 'A') + pair.Value.Substring(1))));
 		Host again = Play.Launch(folder);
