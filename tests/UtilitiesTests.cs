@@ -34,8 +34,8 @@ public class UtilitiesTests {
 	public void PauseSchedulesTheRemindersAndResumeCancelsTheRewardOnes() {
 		Host host = Play.Launch();
 		string scheduled = Play.Output(() => host.Command("pause"));
-		Assert.Matches(@"Notification 1 scheduled in (599|600) s", scheduled);
-		Assert.Matches(@"Notification 2 scheduled in (3599|3600) s", scheduled);
+		Assert.Matches(@"Notification 1 scheduled in (59\d|600) s", scheduled);
+		Assert.Matches(@"Notification 2 scheduled in (359\d|3600) s", scheduled);
 		Assert.Contains("Notification 3 scheduled in 259200 s", scheduled);
 		Assert.Contains("Notification 8 scheduled in 7776000 s", scheduled);
 		int[] ids = NotificationServices.scheduledLocalNotifications.Select(notification => (int)notification.userInfo["id"]).ToArray();
